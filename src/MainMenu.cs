@@ -23,6 +23,11 @@ public class MainMenu : MonoBehaviour {
 
 	public GameObject optionsButton;
 
+	public virtual void Start() {
+		currActions = new ControlSet();
+		quitKeyNav = (UIKeyNavigation) GameObject.Find("QuitButton").GetComponent(typeof(UIKeyNavigation));
+	}
+
 	public virtual void Update() {
 		// Keyboard or mouse frees the cursor, a gamepad locks and hides it.
 		if(currActions.LastInputType.ToString() == "KeyBindingSource" || currActions.LastInputType.ToString() == "MouseBindingSource") {

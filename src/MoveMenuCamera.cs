@@ -35,15 +35,17 @@ public class MoveMenuCamera : MonoBehaviour {
 	}
 
 	public virtual void MoveToStart() {
+		StopAllCoroutines();
 		StartCoroutine(MoveToPos(startPos));
 	}
 
 	public virtual void MoveToCatSelect() {
+		StopAllCoroutines();
 		StartCoroutine(MoveToPos(new Vector3(catSelectPos.x, catSelectPos.y, 18.893f - 2.049f * Mathf.Min(1/thisCam.aspect, 1))));
 	}
 	
 	/// <summary>
-	/// Starting a new move while one runs leaves both coroutines pushing the camera.
+	/// A new move stops the running one first, so only one coroutine pushes the camera.
 	/// </summary>
 	public virtual IEnumerator MoveToPos(Vector3 pos) {
 		moving = true;

@@ -17,10 +17,9 @@ public partial class PhotographObjs : MonoBehaviour {
 			RaycastHit hit = new RaycastHit();
 
 			if (Physics.Raycast(ray, out hit, 10000)) {
-				// The file takes the name of the hit object, but the log prints its root object's
-				// name, which may differ.
+				// The file and the log both take the name of the hit object.
 				Application.CaptureScreenshot("Assets/GUI/PhysObjSprites/" + hit.transform.gameObject.name + ".png");
-				Debug.Log("Screenshot '" + hit.transform.root.gameObject.name + ".png' saved at Assets/GUI/PhysObjSprites.");
+				Debug.Log("Screenshot '" + hit.transform.gameObject.name + ".png' saved at Assets/GUI/PhysObjSprites.");
 			}
 		}
 	}

@@ -54,6 +54,7 @@ public partial class SmoothMouseLook : MonoBehaviour {
 
 		float rotAverageY = 0;
 		rotationY += Input.GetAxis("Mouse Y") * sensitivityY;
+		rotationY = Mathf.Clamp(rotationY, minimumY, maximumY);
 		rotArrayY.Add(rotationY);
 		if (rotArrayY.Count >= frameCounterY)
 		{
@@ -67,7 +68,7 @@ public partial class SmoothMouseLook : MonoBehaviour {
 
 		
 		xQuaternion = Quaternion.AngleAxis(rotAverageX, Vector3.up);
-		// Vector3.left makes upward mouse motion pitch up; minimumY and maximumY are not applied.
+		// Vector3.left makes upward mouse motion pitch up.
 		yQuaternion = Quaternion.AngleAxis(rotAverageY, Vector3.left);
 
 		// Rotation is applied relative to the start pose, yaw before pitch.

@@ -29,5 +29,7 @@ public partial class StartIntroCinematic : MonoBehaviour {
 		} else {
 			matInd = 0;
 		}
+
+		((Renderer) cat.GetComponent(typeof(Renderer))).material = furMaterials[matInd];
 	}
 }

@@ -1,0 +1,7 @@
+using InControl;
+
+/// <summary>
+/// The player's InControl action set.
+/// </summary>
+public partial class ControlSet : PlayerActionSet {
+}
