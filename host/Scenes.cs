@@ -170,7 +170,6 @@ public static partial class Host {
 		LitterboxOptions options = Add<LitterboxOptions>("LitterboxOptions");
 		GameObject panel = options.gameObject;
 		options.levelGrid = Add<UIGrid>("LevelGrid", panel);
-		options.levelScrollBar = Add<UIScrollBar>("LevelScrollBar", panel);
 		options.seedInput = Add<UIInput>("SeedInput", panel);
 		options.seedInput.onChange.Add(options.SeedInputChanged);
 		options.seedInputKeyNav = options.seedInput.gameObject.AddComponent<UIKeyNavigation>();

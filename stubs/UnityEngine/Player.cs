@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace UnityEngine {
 	public static class Player {
-		public static List<Transform> roots = new List<Transform>();
+		internal static List<Transform> roots = new List<Transform>();
 		internal static List<Routine> routines = new List<Routine>();
 		internal static List<(Object obj, float due)> destroys = new List<(Object, float)>();
 		internal static float time;
@@ -16,7 +16,7 @@ namespace UnityEngine {
 		public static Action<string> loadScene;
 		public static bool quit;
 
-		public static void Log(string line) => Console.WriteLine(line);
+		internal static void Log(string line) => Console.WriteLine(line);
 
 		public static IEnumerable<GameObject> All() => roots.ToArray().SelectMany(r => r.gameObject.Tree());
 
