@@ -35,8 +35,9 @@ public static partial class Host {
 		string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		switch (w.FirstOrDefault()) {
 			case "click":
-				UICamera.selectedObject = Named(w[1]);
-				Named(w[1]).SendMessage("OnClick");
+				GameObject clicked = Named(w[1]);
+				UICamera.selectedObject = clicked;
+				clicked.SendMessage("OnClick");
 				break;
 			case "key":
 				Input.keyDown = Enum.Parse<KeyCode>(w[1]);
@@ -58,9 +59,9 @@ public static partial class Host {
 				UICamera.selectedObject.GetComponent<UIInput>().value = line.Trim().Substring(4).Trim();
 				break;
 			case "touch":
-				GameObject other = Player.All().First(g => g.activeInHierarchy && g.CompareTag(w[2]));
-				Named(w[1]).SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
-				if (w[2] == "Floor") Named(w[1]).SendMessage("OnCollisionEnter", new Collision(other));
+				GameObject touched = Named(w[1]), other = Player.All().First(g => g.activeInHierarchy && g.CompareTag(w[2]));
+				touched.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
+				if (w[2] == "Floor") touched.SendMessage("OnCollisionEnter", new Collision(other));
 				break;
 			case "send":
 				Named(w[1]).SendMessage(w[2]);

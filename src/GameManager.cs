@@ -12,8 +12,9 @@ public partial class GameManager : MonoBehaviour {
 	/// </summary>
 	public virtual void Awake () {
 		savedLevels = new SavedLevels();
-		if (File.Exists(SavePath()) && new FileInfo(SavePath()).Length > 0) {
-			using (FileStream file = File.OpenRead(SavePath()))
+		FileInfo saved = new FileInfo(SavePath());
+		if (saved.Exists && saved.Length > 0) {
+			using (FileStream file = saved.OpenRead())
 				savedLevels = (SavedLevels) new XmlSerializer(typeof(SavedLevels)).Deserialize(file);
 		}
 	}
