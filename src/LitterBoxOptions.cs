@@ -142,9 +142,9 @@ public class LitterboxOptions : MonoBehaviour {
 		// clamped into int range, e.g. 3000000000 becomes 2147483647, so GoButtonClicked can
 		// convert to Int32.
 		if(seedInput.value != string.Empty && seedInput.value != "-")
-			if(Convert.ToInt64(seedInput.value) < Int32.MinValue) {
+			if(Convert.ToDouble(seedInput.value) < Int32.MinValue) {
 				seedInput.value = Convert.ToString(Int32.MinValue);
-			}else if(Convert.ToInt64(seedInput.value) > Int32.MaxValue) {
+			}else if(Convert.ToDouble(seedInput.value) > Int32.MaxValue) {
 				seedInput.value = Convert.ToString(Int32.MaxValue);
 			}
 	}
@@ -197,6 +197,11 @@ public class LitterboxOptions : MonoBehaviour {
 	/// </summary>
 	public virtual void DeleteLevel() {
 		int tempIndex = buttonList.IndexOf(deleteGO);
+		// Deleting the picked level clears the pick, as clicking it again does.
+		if(deleteGO == selectedButton) {
+			levelSelected = false;
+			goButton.SetActive(false);
+		}
 		buttonList.RemoveAt(tempIndex);
 		// Unparented first because Destroy takes effect later; otherwise Reposition and childCount
 		// would still count it.

@@ -39,7 +39,7 @@ public partial class TreasureBox : MonoBehaviour {
 			if (containsKey && !LevelManager.isLitterbox) LevelManager.roomManager.RequestAudioObject(transform.position, breakSoundKey);
 			else LevelManager.roomManager.RequestAudioObject(transform.position, breakSound);
 
-			Vector3 brkPos = breakPieces.transform.localPosition;
+			Vector3 brkPos = breakPieces.transform.position;
 
 			foreach (Rigidbody rb in breakPieces.GetComponentsInChildren(typeof(Rigidbody))) {
 				// Each piece is pushed outward horizontally from the box centre with a fixed

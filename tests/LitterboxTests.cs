@@ -87,8 +87,9 @@ public class LitterboxTests : HostTest {
 		Run("click NoButton");
 		Assert.False(Shown("DeleteConfirmPanel"));
 		Assert.Equal("4_X", UICamera.selectedObject.name);
-		Run("click 2_12345/DeleteButton", "click YesButton");
+		Run("click 2_12345", "click 2_12345/DeleteButton", "click YesButton");
 		Assert.Null(Find("2_12345"));
+		Assert.False(Shown("GoButton"));
 		Assert.Equal(Vector3.zero, Find("4_X").transform.localPosition);
 		Assert.Equal("4_X", UICamera.selectedObject.name);
 		Assert.Equal(4, Saved().Single().levelType);
