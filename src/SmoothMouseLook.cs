@@ -30,7 +30,7 @@ public partial class SmoothMouseLook : MonoBehaviour {
 
        	// Freezes rotation only if a Rigidbody is present, so physics cannot fight the look
        	// rotation.
-       	if (GetComponent<Rigidbody>() as Rigidbody)
+       	if (GetComponent<Rigidbody>())
 			GetComponent<Rigidbody>().freezeRotation = true;
 		originalRotation = transform.localRotation;
 

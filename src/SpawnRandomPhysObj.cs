@@ -11,10 +11,10 @@ public partial class SpawnRandomPhysObj : MonoBehaviour {
 
 	private float timer;
 	private int objsSpawned;
-	private GameObject objObj;
+	private GameObject objectsParent;
 
 	public virtual void Start () {
-		objObj = new GameObject("Objects");
+		objectsParent = new GameObject("Objects");
 		timer = Random.Range(timerLimits.x, timerLimits.y);
 		foreach (ObjList tempList in objLists) {
 			for (int i = 0; i < tempList.objList.Length; i++) {
@@ -47,9 +47,9 @@ public partial class SpawnRandomPhysObj : MonoBehaviour {
 		Vector3 spawnPos = new Vector3(objX, objY, objZ);
 		// The int overload of Random.Range excludes the max, so every index in spawnList can be
 		// picked.
-		GameObject newObj = (GameObject) Instantiate(spawnList[Random.Range(0, spawnList.Count)], spawnPos, Random.rotation);
-		newObj.transform.parent = objObj.transform;
-		Rigidbody objRb = newObj.GetComponent<Rigidbody>() as Rigidbody;
+		GameObject newObj = Instantiate(spawnList[Random.Range(0, spawnList.Count)], spawnPos, Random.rotation);
+		newObj.transform.parent = objectsParent.transform;
+		Rigidbody objRb = newObj.GetComponent<Rigidbody>();
 		objRb.isKinematic = false;
 		// The PhysObj component is removed so spawned copies act as plain rigidbodies.
 		Destroy(newObj.GetComponent<PhysObj>());

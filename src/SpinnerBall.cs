@@ -33,9 +33,9 @@ public partial class SpinnerBall : UpgradeDispenser {
 			transform.position = posTemp;
 			
 			float shiftZ = transform.parent.position.z + radius * Mathf.Sin(ballAngle * Mathf.Deg2Rad);
-			Vector3 posTemp2 = transform.position;
-			posTemp2.z = shiftZ;
-			transform.position = posTemp2;
+			posTemp = transform.position;
+			posTemp.z = shiftZ;
+			transform.position = posTemp;
 		}
 	}
 

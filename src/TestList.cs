@@ -11,8 +11,7 @@ public partial class TestList : MonoBehaviour {
 		Time.timeScale = 1;
 
 		for (int i = 1; i <= 5; i++) {
-			string tempI = "String " + i;
-			OMGlist.Add(tempI);
+			OMGlist.Add("String " + i);
 			// Timers run 5, 10, 15, 20, 25 seconds.
 			timeList.Add(i*5);
 			Debug.Log("Adding " + OMGlist[i-1] + " with a timer of " + timeList[i-1] + " sec.");

@@ -23,13 +23,10 @@ public partial class ToiletPaper : MonoBehaviour {
 		if (!done) {
 			if (col.gameObject.CompareTag("Paw") && numSheets < maxSheets) {
 
-				GameObject sheetObj = null;
-				HingeJoint sheetHng = null;
-
 				// The sheet spawns 0.4 units ahead of the roll, matching connectedAnchor.
-				sheetObj = (GameObject) Instantiate(paperSheet, transform.position + transform.forward * 0.4f, Quaternion.Euler(-90, 0, transform.eulerAngles.y));
+				GameObject sheetObj = Instantiate(paperSheet, transform.position + transform.forward * 0.4f, Quaternion.Euler(-90, 0, transform.eulerAngles.y));
 				sheetObj.transform.parent = transform;
-				sheetHng = (HingeJoint) sheetObj.GetComponent(typeof(HingeJoint));
+				HingeJoint sheetHng = (HingeJoint) sheetObj.GetComponent(typeof(HingeJoint));
 
 				sheetHng.connectedBody = thisRB;
 				sheetHng.connectedAnchor = transform.InverseTransformVector(transform.forward) * 0.4f;
@@ -38,7 +35,7 @@ public partial class ToiletPaper : MonoBehaviour {
 				// so the chain grows from the roll outward.
 				if (lastSheet != null) {
 					((Rigidbody) lastSheet.GetComponent(typeof(Rigidbody))).MovePosition(sheetObj.transform.GetChild(1).position);
-					((HingeJoint) lastSheet.GetComponent (typeof(HingeJoint))).connectedBody = ((Rigidbody) sheetObj.GetComponent(typeof(Rigidbody))) as Rigidbody;
+					((HingeJoint) lastSheet.GetComponent (typeof(HingeJoint))).connectedBody = (Rigidbody) sheetObj.GetComponent(typeof(Rigidbody));
 					((HingeJoint) lastSheet.GetComponent (typeof(HingeJoint))).connectedAnchor = sheetObj.transform.GetChild(1).localPosition;
 				}
 
