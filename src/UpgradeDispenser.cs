@@ -7,7 +7,7 @@ public partial class UpgradeDispenser : DamageableObject {
 
 	public GameObject interactParticles;
 
-	public virtual void Awake () {
+	public override void Awake () {
 		base.Awake();
 	}
 
