@@ -43,8 +43,7 @@ public class LitterboxOptions : MonoBehaviour {
 	private float debugTimer;
 	
 	/// <summary>
-	/// Set here as well as by the initialiser so the list exists before Start runs; -1 means no
-	/// level picked.
+	/// Set here so the list exists before Start runs; -1 means no level picked.
 	/// </summary>
 	public LitterboxOptions(){
 		buttonList =new List<GameObject> ();

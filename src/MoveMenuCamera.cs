@@ -25,8 +25,8 @@ public class MoveMenuCamera : MonoBehaviour {
 	/// </summary>
 	public virtual void Update () {
 		if(!moving && transform.position != startPos) {
-			// Narrower screens pull the camera closer: aspect 0.5 gives z = 18.893 - 2.049 =
-			// 16.844; aspect 1 or wider gives 16.844 too, since the factor caps at 1.
+			// Depth follows the aspect: aspect 2 gives z = 18.893 - 2.049 / 2 = 17.8685;
+			// aspect 1 or narrower gives 16.844, since the factor caps at 1.
 			float z = 18.893f - 2.049f * Mathf.Min(1 / thisCam.aspect, 1);
 			Vector3 tempPos = transform.position;
 			tempPos.z = z;
